@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class LevelInstSafariMode : MonoBehaviour {
+
+	public	GameObject[] Levels;
+	
+
+	void Start()
+	{
+
+		// Hides all levels, then shows the one at SelectedLevelNo, which must lie within Levels.
+		for(int i =0;i<Levels.Length;i++)
+		{
+			Levels[i].gameObject.SetActive(false);	
+		}
+
+		Levels[PlayerPrefs.GetInt("SelectedLevelNo")].gameObject.SetActive(true);
+	}
+	
+	
+	void Update () {
+	
+	}
+}

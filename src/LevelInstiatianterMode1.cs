@@ -1,0 +1,43 @@
+using UnityEngine;
+
+public class LevelInstiatianterMode1 : MonoBehaviour {
+
+	public	GameObject[] Levels;
+	public int RandomLevelForFreeMode;
+
+	void Start()
+	{
+
+		// Normal play hides all levels and shows the one at SelectedLevelNo, which must lie within
+		// Levels.
+		if(PlayerPrefs.GetInt("SelectedFreeMode") == 0)
+		{
+
+			Debug.Log("Number Of Levels Unlocked In Mode1="+PlayerPrefs.GetInt ("NoOfLevelsFinishedInMode1"));
+
+			for(int i =0;i<Levels.Length;i++)
+			{
+				Levels[i].gameObject.SetActive(false);	
+			}
+
+			Levels[PlayerPrefs.GetInt("SelectedLevelNo")].gameObject.SetActive(true);
+
+		}
+
+		// Free mode turns on one of the first four levels at random without hiding the rest, so
+		// Levels needs at least four entries.
+		if(PlayerPrefs.GetInt("SelectedFreeMode") == 1)
+		{
+			RandomLevelForFreeMode = Random.Range(0,4);
+			Debug.Log("Free Mode");
+			Levels[RandomLevelForFreeMode].gameObject.SetActive(true);	
+			
+		}
+
+	}
+	
+
+	void Update () {
+	
+	}
+}
