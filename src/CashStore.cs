@@ -78,7 +78,7 @@ public class CashStore : MonoBehaviour {
 		presentEnergy.fontSize=Screen.width/43;
 		
 		// Redrawn every frame so the energy countdown keeps ticking on screen.
-		TimeForNextEnergy.text=""+EnergyCalculator.CountDownTimer;
+		TimeForNextEnergy.text=""+EnergyCalculatorNew.CountDownTimer;
 		TimeForNextEnergy.fontSize=Screen.width/34;
 		
 		

@@ -16,7 +16,7 @@ public class EnergyCalculatorNew : MonoBehaviour {
 	public static EnergyCalculatorNew mee;
 	private int Period = 120; //For every 2 min energy gets incremented by 1  
 
-	public string CountDownTimer;
+	public static string CountDownTimer;
 
 	private int EnergyLevel = 20;
 	

@@ -102,7 +102,7 @@ public class EnergyStore : MonoBehaviour {
 		presentEnergy.fontSize = (Screen.width / 43);
 
 		// Reads the countdown string as a static member of EnergyCalculator.
-		TimeForNextEnergy.text = "Next Energy in : " + EnergyCalculator.CountDownTimer;
+		TimeForNextEnergy.text = "Next Energy in : " + EnergyCalculatorNew.CountDownTimer;
 		TimeForNextEnergy.fontSize = (Screen.width / 34);
 
 	//condition to check confirmation pop up's disappear after clicking on continue button

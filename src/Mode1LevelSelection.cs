@@ -596,7 +596,7 @@ void InstParticle()
 			// Energy is always shown out of 10.
 			presentEnergy.text=PlayerPrefs.GetInt("Energy").ToString()+"/10";
 			presentEnergy.fontSize = Screen.width / 38;
-		TimeForNextEnergy.text = ""+EnergyCalculator.CountDownTimer;
+		TimeForNextEnergy.text = ""+EnergyCalculatorNew.CountDownTimer;
 		TimeForNextEnergy.fontSize = Screen.width / 40;
 
     // Play the newWeaponReqObj prefabg object, when the user completed the 1st level and if the user not buyed the gun 1.

@@ -225,7 +225,7 @@ public class SelectRegion : MonoBehaviour {
 		presentEnergy.text = PlayerPrefs.GetInt("Energy").ToString()+"/10";
 		presentEnergy.fontSize = Screen.width/38;
 		
-		TimeForNextEnergy.text = "" + EnergyCalculator.CountDownTimer;
+		TimeForNextEnergy.text = "" + EnergyCalculatorNew.CountDownTimer;
 		TimeForNextEnergy.fontSize = Screen.width/40;
 		
 		// Key E closes the energy panel if open, otherwise returns to the main menu, like the back

@@ -127,7 +127,7 @@ public class StoreBadge : MonoBehaviour
 		Totalcash.fontSize = Screen.width / 43;
 		presentEnergy.text = PlayerPrefs.GetInt("Energy") + "/10";
 		presentEnergy.fontSize = Screen.width / 43;
-		TimeForNextEnergy.text = string.Empty + EnergyCalculator.CountDownTimer;
+		TimeForNextEnergy.text = string.Empty + EnergyCalculatorNew.CountDownTimer;
 		TimeForNextEnergy.fontSize = Screen.width / 34;
 		// Each check needs the press frame (GetMouseButtonDown) and the pointer inside the
 		// texture's screen rect. Checks run in order in the same frame, so one tap can satisfy

@@ -96,7 +96,7 @@ public class TouchController : MonoBehaviour
 
 	private float initialRot;
 
-	private vSliderRam OutpuutValue;
+	private ColorScript OutpuutValue;
 
 	private GameObject nextBtn;
 
@@ -136,7 +136,7 @@ public class TouchController : MonoBehaviour
 		finalpos = mainAim.transform.position;
 		CanMove = false;
 		NewPos = mainAim.transform.position;
-		OutpuutValue = GameObject.Find("SliderObj").GetComponent<vSliderRam>();
+		OutpuutValue = GameObject.Find("SliderObj").GetComponent<ColorScript>();
 	}
 
 	/// <summary>
