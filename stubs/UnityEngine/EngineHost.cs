@@ -128,6 +128,14 @@ namespace UnityEngine
 		public static GameObject[] Objects { get { return GameObject.all.ToArray (); } }
 
 		/// <summary>
+		/// Host: the components of an object, its transform first.
+		/// </summary>
+		public static Component[] Components (GameObject go)
+		{
+			return go.components.ToArray ();
+		}
+
+		/// <summary>
 		/// Host: every saved value, by key.
 		/// </summary>
 		public static IEnumerable<KeyValuePair<string, object>> Prefs { get { return PlayerPrefs.values; } }
