@@ -28,8 +28,6 @@ public class EnergyCalculatorNew : MonoBehaviour {
 	
 	//This function is called when the pprefab is loaded in the game.
 	void Awake () {
-		// This unconditional write makes the HasKey and cap checks below always see 10.
-		PlayerPrefs.SetInt("Energy", 10);
 		
 		
 		if(!PlayerPrefs.HasKey("Energy"))

@@ -105,9 +105,9 @@ public class LevelFail : MonoBehaviour {
 		}
 
 		if (PlayerPrefs.GetInt ("NoOfLevelsFinishedInFrozenMode2") == 10) {
-			PlayerPrefs.SetInt ("CurrentlyPlayingKillorGetKilled",2);		
-			PlayerPrefs.SetInt ("NoOfLevelsFinishedInFrozenMode2",2);	
-			PlayerPrefs.SetInt ("CurrentlyPlayingKillorGetKilled",3);				
+			PlayerPrefs.SetInt ("CurrentlyPlayingTigerZone",1);		
+			PlayerPrefs.SetInt ("CurrentlyPlayingFrozenMode2",2);	
+			PlayerPrefs.SetInt ("CurrentlyPlayingAngryWolfs",3);				
 		}
 
 		// Integer Random.Range excludes 2, so only messages 0 and 1 can be chosen.
