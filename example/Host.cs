@@ -229,11 +229,11 @@ public class Host
 				foreach (KeyValuePair<string, object> pref in EngineHost.Prefs) Console.WriteLine (pref.Key + " " + pref.Value);
 				break;
 			case "show":
-				if (w.Length > 1) Show (w[1]);
+				if (w.Length > 1) Show (string.Join (" ", w, 1, w.Length - 1));
 				else Show ();
 				break;
 			case "click":
-				Vector3? at = Centre (w[1]);
+				Vector3? at = Centre (string.Join (" ", w, 1, w.Length - 1));
 				if (at == null) break;
 				EngineHost.Mouse (at.Value, true, true, false);
 				Frame ();

@@ -1,8 +1,12 @@
 using System;
 using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 /// <summary>
-/// Drives a screen through the host, as the start command does.
+/// Drives screens through the host, as the start command does.
 /// </summary>
 static class Play
 {
@@ -11,15 +15,27 @@ static class Play
 	/// </summary>
 	public static string Run (string script, params string[] commands)
 	{
+		return Host.Open (script).Run (commands);
+	}
+
+	public static string Run (this Host host, params string[] commands)
+	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter ();
 		Console.SetOut (output);
 		try {
-			Host host = Host.Open (script);
 			foreach (string command in commands) host.Execute (command);
 		} finally {
 			Console.SetOut (console);
 		}
 		return output.ToString ();
+	}
+
+	/// <summary>
+	/// The first object of that name, active or not.
+	/// </summary>
+	public static GameObject Find (string name)
+	{
+		return Array.Find (EngineHost.Objects, go => go.name == name);
 	}
 }

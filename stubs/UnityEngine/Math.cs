@@ -175,7 +175,7 @@ namespace UnityEngine
 
 		internal static string Text (float f)
 		{
-			return f.ToString ("0.###", CultureInfo.InvariantCulture);
+			return (f == 0 ? 0 : f).ToString ("0.###", CultureInfo.InvariantCulture);
 		}
 	}
 
