@@ -277,6 +277,11 @@ public class Host
 				Call (w[1], w.Length > 2 ? w[2] : "");
 				break;
 			case "trigger":
+				Collider trigger = script.GetComponent<Collider> ();
+				if (trigger == null || !trigger.isTrigger) {
+					Console.WriteLine ("no trigger on " + script.name);
+					break;
+				}
 				GameObject other = new GameObject (w[1]);
 				other.tag = w[1];
 				script.gameObject.SendMessage ("OnTriggerEnter", other.AddComponent<Collider> ());

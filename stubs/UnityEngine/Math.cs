@@ -47,7 +47,6 @@ namespace UnityEngine
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 
 		/// <summary>
 		/// The point t of the way from a to b, t clamped to 0..1.
@@ -165,7 +164,6 @@ namespace UnityEngine
 		public static int Clamp (int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 		public static float Max (float a, float b) { return Math.Max (a, b); }
 		public static float Min (float a, float b) { return Math.Min (a, b); }
-		public static float Sin (float f) { return (float)Math.Sin (f); }
 		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
 
 		/// <summary>

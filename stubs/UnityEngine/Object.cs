@@ -40,12 +40,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Keeps the object (a game object, or a component's object) through level switches.
+		/// Keeps a game object through level switches.
 		/// </summary>
 		public static void DontDestroyOnLoad (Object target)
 		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
-			go.keepOnLoad = true;
+			((GameObject)target).keepOnLoad = true;
 		}
 
 		internal virtual void Destroy ()
