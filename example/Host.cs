@@ -16,7 +16,8 @@ public class Host
 
 	static readonly Assembly game = typeof (LoadingNew1).Assembly;
 	static readonly string[] OnCamera = { "TouchController", "CameraZoom" };
-	static readonly string[] Frames = { "show", "click", "drag", "swipe", "pinch", "key", "type", "call", "trigger", "wait" };
+	static readonly string[] Frames = { "show", "click", "drag", "swipe", "pinch", "key", "type", "call", "load", "trigger", "wait" };
+	const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 	/// <summary>
 	/// What each scene holds beyond the placeholders, a token each:
@@ -28,7 +29,7 @@ public class Host
 	const string Reward = "NextBtn* Move2+Animator Move3+Animator CashObj/CashText BadgeObj/BadgesText TotalScoreTextObj/TotalScore TotalScoreTextObj/TotalBadges ";
 	static readonly Dictionary<string, string> Notes = new Dictionary<string, string> {
 		{ "SelectRegion", Energy + "energyObj/GetMoreEnergy* Mode1Img*+Animator Mode2Img* Mode3Img* Mode4Img* Mode5Img* Mode6Img*" },
-		{ "Mode1LevelSelection", Energy + "energyObj/GetMoreEnergy* NEXTBtn=NextBtn* Blackbg/BalckBgTex Region0* Mode1Lvls/LevelsIn1stMode[]=Level#ImgRegion0* " +
+		{ "Mode1LevelSelection", Energy + "energyObj/GetMoreEnergy* ButtonSoBj/NEXTBtn=NextBtn* ButtonSoBj/BackBtn ButtonSoBj/Region0* Blackbg/BalckBgTex Mode1Lvls/LevelsIn1stMode[]=Level#ImgRegion0* " +
 			"RateitObj/ratepopup RateitObj/ratebtb=Rateit* RateitObj/closebtn=Closeit* RateitObj/RateTxt ShareitObj/shareitbg ShareitObj/sharebtn=Sharebtn* " +
 			"ShareitObj/shareclosebtn=ShareClose* ShareitObj/ShareitTxt NewWeaponReqObj/NewWeaponReqBtn* NewWeaponReqObj/NewWeaponReqHelptex NewWeaponReqObj/NewWeaponReqHelpText" },
 		{ "CashStore", Energy + "energyObj/PurchaseBtn*" },
@@ -40,8 +41,8 @@ public class Host
 		{ "LevelFail", "next=NextBtn*" },
 		{ "Test", "PLAY*" },
 		{ "BonusLevelManager", "Animals[]+NavMeshAgent MakeBonusLevelComplete+MakeBonusLevelComplete FinalPosToMove@0,0,500" },
-		{ "TouchController", "SliderObj+ColorScript mainAim@0,0,10" },
-		{ "AsyncLevelLoadingAnim", "wheel+Renderer" },
+		{ "TouchController", "SliderObj+ColorScript mainAim@0,0,10 Player/Gun+Gun" },
+		{ "AsyncLevelLoadingAnim", "AsyncLevelLoadingAnim/wheel+Renderer" },
 		{ "BgMove", "+Renderer" },
 		{ "WaterMove", "+Renderer" },
 		{ "ButtonsPoscal", "+SpriteRenderer" },
@@ -221,9 +222,13 @@ public class Host
 				else PlayerPrefs.SetString (w[1], rest);
 				break;
 			case "set":
-				FieldInfo field = script.GetType ().GetField (w[1], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-				if (field == null) Console.WriteLine ("no field " + w[1] + " in " + script.GetType ().Name);
-				else field.SetValue (script, Convert.ChangeType (rest, field.FieldType, CultureInfo.InvariantCulture));
+				MonoBehaviour owner = Scripts ().Find (s => s.GetType ().GetField (w[1], Fields) != null);
+				if (owner == null) {
+					Console.WriteLine ("no field " + w[1] + " in a game script here");
+					break;
+				}
+				FieldInfo field = owner.GetType ().GetField (w[1], Fields);
+				field.SetValue (owner, Convert.ChangeType (rest, field.FieldType, CultureInfo.InvariantCulture));
 				break;
 			case "prefs":
 				foreach (KeyValuePair<string, object> pref in EngineHost.Prefs) Console.WriteLine (pref.Key + " " + pref.Value);
@@ -276,6 +281,10 @@ public class Host
 			case "call":
 				Call (w[1], w.Length > 2 ? w[2] : "");
 				break;
+			case "load":
+				Application.LoadLevel (string.Join (" ", w, 1, w.Length - 1));
+				Frame ();
+				break;
 			case "trigger":
 				Collider trigger = script.GetComponent<Collider> ();
 				if (trigger == null || !trigger.isTrigger) {
@@ -318,21 +327,38 @@ public class Host
 	}
 
 	/// <summary>
-	/// Calls a public method of the script, as a UI event does, then runs a frame.
+	/// The game scripts of the scene, the screen's script first.
+	/// </summary>
+	List<MonoBehaviour> Scripts ()
+	{
+		List<MonoBehaviour> scripts = new List<MonoBehaviour> { script };
+		foreach (GameObject go in EngineHost.Objects) {
+			foreach (Component c in EngineHost.Components (go)) {
+				if (c.GetType ().Assembly == game && !ReferenceEquals (c, script)) scripts.Add ((MonoBehaviour)c);
+			}
+		}
+		return scripts;
+	}
+
+	/// <summary>
+	/// Calls a public method that a game script of the scene declares, the screen's script first,
+	/// as a UI event does, then runs a frame.
 	/// </summary>
 	void Call (string name, string arg)
 	{
-		MethodInfo method = script.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public);
-		if (method == null) {
-			Console.WriteLine ("no public method " + name + " in " + script.GetType ().Name);
+		Predicate<MethodInfo> declared = m => m.Name == name && m.DeclaringType.Assembly == game;
+		MonoBehaviour owner = Scripts ().Find (s => Array.Exists (s.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public), declared));
+		if (owner == null) {
+			Console.WriteLine ("no public method " + name + " in a game script here");
 			return;
 		}
+		MethodInfo method = Array.Find (owner.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public), declared);
 		ParameterInfo[] parameters = method.GetParameters ();
 		object[] args = parameters.Length == 0 ? new object[0] : new[] { Convert.ChangeType (arg, parameters[0].ParameterType, CultureInfo.InvariantCulture) };
 		try {
-			method.Invoke (script, args);
+			method.Invoke (owner, args);
 		} catch (TargetInvocationException e) {
-			Console.WriteLine (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + script.GetType ().Name + "." + name + ")");
+			Console.WriteLine (e.InnerException.GetType ().Name + ": " + e.InnerException.Message + " (" + owner.GetType ().Name + "." + name + ")");
 		}
 		Frame ();
 	}

@@ -9,4 +9,11 @@ public class Gun : MonoBehaviour {
 	/// True while the scope is up.
 	/// </summary>
 	public static bool TempboolMove;
+
+	/// <summary>
+	/// The scope button: raises the scope, or lowers it when it is up.
+	/// </summary>
+	public void ScopeBtn () {
+		TempboolMove = !TempboolMove;
+	}
 }

@@ -45,7 +45,9 @@ public class ScreenTests
 		Assert.Contains ("scene: Loading 1\nscene: Mode1\n", output);
 
 		Host host = Host.Open ("Mode1LevelSelection");
-		output = host.Run (Returning, "pref NoOfLevelsFinishedInMode1 2", "pref Gun1Buyed 1", Visited, "show", "click Rateit", "wait 1");
+		output = host.Run (Returning, "pref NoOfLevelsFinishedInMode1 2", "pref Gun1Buyed 1", Visited, "show", "click NextBtn", "wait 1");
+		Assert.DoesNotContain ("scene:", output);
+		output += host.Run ("click Rateit", "wait 1");
 		Assert.Contains ("RateTxt: " + AdsManager.Instance.rateMessage, output);
 		Assert.True (AdsManager.Instance.IsRated);
 		Assert.False (Play.Find ("RateitObj").activeSelf);

@@ -76,10 +76,19 @@ public class ScriptTests
 		Assert.Equal (yaw, camera.rotation.eulerAngles.y);
 
 		host = Host.Open ("TouchController");
-		Gun.TempboolMove = true;
-		host.Run ("wait 3");
+		host.Run ("set maxLimit 40", "call ScopeBtn", "wait 3");
+		TouchController touch = Camera.main.GetComponent<TouchController> ();
+		Assert.True (touch.Moving);
 		Assert.NotEqual (new Vector3 (0, 0, 10), Play.Find ("mainAim").transform.position);
-		Assert.Equal (6.4f, Camera.main.GetComponent<TouchController> ().TouchSensitivityX, 3);
+		Assert.Equal (6.4f, touch.TouchSensitivityX, 3);
+		Assert.Equal (3.2f, touch.TouchSensitivityY, 3);
+		host.Run ("drag SliderThumb 0 300");
+		float zoom = Play.Find ("SliderObj").GetComponent<ColorScript> ().outputValue;
+		Assert.True (zoom > 0);
+		Assert.Equal ((60 - Mathf.RoundToInt (zoom)) * 0.1f + 0.4f, touch.TouchSensitivityX, 3);
+		host.Run ("call ScopeBtn");
+		Assert.Equal (8, touch.TouchSensitivityX);
+		Assert.Equal (3, touch.TouchSensitivityY);
 	}
 
 	[Fact]
@@ -174,14 +183,12 @@ public class ScriptTests
 	public void FreeGiftScript ()
 	{
 		Host host = Host.Open ("FreeGiftScript");
-		host.Run ("set TimeToCallTheFreeGift 3", "wait 2");
+		host.Run ("set TimeToCallTheFreeGift 5", "wait 2");
 		Assert.Equal (0, PlayerPrefs.GetInt ("CallFreeGift"));
-		host.Run ("wait 2");
-		Assert.Equal (1, PlayerPrefs.GetInt ("CallFreeGift"));
 
 		FreeGiftScript first = global::FreeGiftScript.Instance;
-		Application.LoadLevel ("FreeGiftScript");
-		host.Run ("wait 0.1", "wait 0.1");
+		Assert.Contains ("scene: FreeGiftScript", host.Run ("load FreeGiftScript", "wait 3.2"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("CallFreeGift"));
 		Assert.True (first);
 		Assert.Single (EngineHost.Objects, go => go.name == "FreeGiftScript");
 		Assert.Same (first, global::FreeGiftScript.Instance);
@@ -195,16 +202,14 @@ public class ScriptTests
 		GameObject wheel = Play.Find ("wheel");
 		Assert.True (wheel.activeSelf);
 		Assert.Equal (0.1f, wheel.GetComponent<Renderer> ().material.color.a, 3);
-		host.Run ("wait 1");
+		Assert.Contains ("scene: Mode1", host.Run ("load Mode1", "wait 0.9"));
+		Assert.True (wheel.activeInHierarchy);
 		Assert.Equal (1, wheel.GetComponent<Renderer> ().material.color.a);
 		host.Run ("wait 1.4");
 		Assert.Equal (7 * 360 * 2.5f / 5 % 360, wheel.transform.rotation.eulerAngles.z, 1);
+		Assert.Contains ("no public method Invoke", host.Run ("call Invoke hideme"));
 		host.Run ("call hideme");
 		Assert.False (wheel.activeSelf);
-
-		Application.LoadLevel ("Next");
-		host.Run ("wait 0.1");
-		Assert.True (Play.Find ("AsyncLevelLoadingAnim"));
 	}
 
 	[Fact]
