@@ -163,7 +163,7 @@ public class Host
 
 	/// <summary>
 	/// Gives every serialized field of a script a blank placeholder named after it, of its type; an
-	/// array gets 12. A camera field gets the Main Camera.
+	/// array gets 12, and a store's price labels 6, one a pack. A camera field gets the Main Camera.
 	/// </summary>
 	void Fill (Component component)
 	{
@@ -175,8 +175,8 @@ public class Host
 				f.SetValue (component, Placeholder (type, f.Name));
 				continue;
 			}
-			Array array = Array.CreateInstance (type, 12);
-			for (int i = 0; i < 12; i++) array.SetValue (Placeholder (type, f.Name + i), i);
+			Array array = Array.CreateInstance (type, f.Name == "BuyPrices" ? 6 : 12);
+			for (int i = 0; i < array.Length; i++) array.SetValue (Placeholder (type, f.Name + i), i);
 			f.SetValue (component, array);
 		}
 	}

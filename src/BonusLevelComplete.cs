@@ -54,8 +54,8 @@ public class BonusLevelComplete : MonoBehaviour {
 						// reads 1. The reward depends on how many times the bonus round has been
 						// played.
 						PlayerPrefs.SetInt ("NoOfTimesBonusLevelPlayed", PlayerPrefs.GetInt ("NoOfTimesBonusLevelPlayed") + 1);
-						// Plays 1 and 2 give 1000 cash, then 1200, 1800, 2200, 2500 and 2800 for
-						// plays 3 to 7. Each of these plays also adds 2 badges.
+						// Plays 1 and 2 give 1000 cash, then 1200, 1800, 2200 and 2500 for plays 3
+						// to 6, and 2800 from play 7 on. Each play also adds 2 badges.
 						if (PlayerPrefs.GetInt ("NoOfTimesBonusLevelPlayed") == 1) {
 								// The cash label shows the kill count, while the badge label shows
 								// the cash reward.
@@ -120,7 +120,7 @@ public class BonusLevelComplete : MonoBehaviour {
 								BadgesText.fontSize = Screen.width / 35;
 								PlayerPrefs.SetInt ("TotalBadges", PlayerPrefs.GetInt ("TotalBadges") + 2);
 						}
-						if (PlayerPrefs.GetInt ("NoOfTimesBonusLevelPlayed") == 7) {
+						if (PlayerPrefs.GetInt ("NoOfTimesBonusLevelPlayed") >= 7) {
 								CashText.text = "" + PlayerPrefs.GetInt ("NoOfAnimalsKilledInBonusLevel");
 				CAshText1.text = "" + PlayerPrefs.GetInt ("NoOfAnimalsKilledInBonusLevel");
 								CashText.fontSize = Screen.width / 35;

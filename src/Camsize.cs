@@ -7,9 +7,9 @@ public class Camsize : MonoBehaviour {
 	public Camera maincamera;
 	void Start () 
 	{
-		// One world unit per screen pixel horizontally; integer division drops a half unit on odd
-		// widths.
-		maincamera.orthographicSize=Screen.width/2;
+		// One world unit per screen pixel: the size is half the view height; integer division drops
+		// a half unit on odd heights.
+		maincamera.orthographicSize=Screen.height/2;
 	}
 
 	

@@ -53,13 +53,12 @@ public class CashStore : MonoBehaviour {
         GuiTextureSizer(CashBuy5, 212, 64);
         GuiTextureSizer(CashBuy6, 212, 64);
 
-		// Loop starts at 6, so only entries from index 6 are styled and priced; each index must
-		// exist in AdsManager productIds.
-		for(int i=6;i<BuyPrices.Length;i++)
+		// BuyPrices[i] shows the price of product priceval[i], so there are at most six labels.
+		for(int i=0;i<BuyPrices.Length;i++)
 		{
 			BuyPrices[i].fontSize=(int)(Screen.width*0.03f);// for buy text
 			// Falls back to "BUY" until a localized price is stored under the product id.
-			BuyPrices[i].text=PlayerPrefs.GetString(AdsManager.Instance.productIds[i].id,"BUY");
+			BuyPrices[i].text=PlayerPrefs.GetString(AdsManager.Instance.productIds[priceval[i]].id,"BUY");
 			
 		}
 	}
@@ -231,8 +230,8 @@ public class CashStore : MonoBehaviour {
 		}
 		
 		
-		// Hides the energy panel if open and then, since it is now inactive, also leaves the store
-		// through the return checks below.
+		// Hides the energy panel if open, and only otherwise leaves the store through the return
+		// checks below.
 		if(Input.GetKeyDown(KeyCode.E))
 		{
 			
@@ -248,7 +247,7 @@ public class CashStore : MonoBehaviour {
 			
 			
 			
-			if(!energyObj.activeInHierarchy)
+			else if(!energyObj.activeInHierarchy)
 			{
 				// Each origin flag is reset to "None" before loading so a later visit does not
 				// bounce back to an old screen.

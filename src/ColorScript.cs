@@ -26,10 +26,9 @@ public class ColorScript : MonoBehaviour {
 		SliderBG.pixelInset=new Rect(0,0,Screen.width*366/1280,Screen.height*96/800);
 		SliderThumb.pixelInset=new Rect(0,0,Screen.width*126/1280,Screen.height*34/800);
 		BounderyRect = SliderBG.GetScreenRect();
-		minY = SliderBG.GetScreenRect().xMin/Screen.height;
-		// The subtracted term is zero, so maxY is the background's right edge divided by screen
-		// height.
-		maxY = (SliderBG.GetScreenRect().xMax/Screen.height) - ((SliderThumb.GetScreenRect().xMax - SliderThumb.GetScreenRect().xMax)/Screen.height);
+		minY = SliderBG.GetScreenRect().yMin/Screen.height;
+		// The thumb's height is taken off so its top stays inside the background.
+		maxY = (SliderBG.GetScreenRect().yMax/Screen.height) - ((SliderThumb.GetScreenRect().yMax - SliderThumb.GetScreenRect().yMin)/Screen.height);
 
 		outputValue = minLimit; 
 
@@ -66,8 +65,8 @@ public class ColorScript : MonoBehaviour {
 	}
 	void moveThumb(Vector2 TouchPos)
 	{
-		// The clamped value goes into X and the old X into Y, so the thumb's axes swap each call.
-		SliderThumb.transform.position = new Vector3(Mathf.Clamp(TouchPos.y, minY, maxY),SliderThumb.transform.position.x,4);
+		// The thumb slides up and down; its x stays.
+		SliderThumb.transform.position = new Vector3(SliderThumb.transform.position.x,Mathf.Clamp(TouchPos.y, minY, maxY),4);
 		
 		// Maps the thumb between minY and maxY onto minLimit to maxLimit; equal minY and maxY
 		// divides by zero.

@@ -620,13 +620,13 @@ public class LevelComplete : MonoBehaviour {
             {
                 Debug.Log("IntroLeevelis Done");
 
-                    // "IntroLevelIsDone" is set to 2 before the check below reads it, so that
-                    // check sees the new value.
+                    // "IntroLevelIsDone" is set to 2 here; the else below keeps this call on
+                    // SelectRegion.
                     PlayerPrefs.SetInt("IntroLevelIsDone", 2);
                         Debug.Log("One");
                         Application.LoadLevel("SelectRegion");
             }
-            if(PlayerPrefs.GetInt("IntroLevelIsDone") >= 1 )
+            else if(PlayerPrefs.GetInt("IntroLevelIsDone") >= 1 )
             {
                 Debug.Log("IntroLevel Is not Done");
                         Application.LoadLevel("Mode1LevelSelection");

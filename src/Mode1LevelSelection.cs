@@ -327,23 +327,23 @@ Mode1Lvls.transform.position=new Vector3(Mode1Lvls.transform.position.x*(PlayerP
 Mode1LevelsLock.transform.position=new Vector3(Mode1LevelsLock.transform.position.x*(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")+7),Mode1LevelsLock.transform.position.y,Mode1LevelsLock.transform.position.z);
 Debug.Log("Levels Finished"+PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1"));
 PlayerPrefs.SetInt("CanShowTheHuntFactor",1);
-// The rate popup is offered only when exactly 2 missions are finished. It also switches off the
-// button object so other taps wait until the popup is closed.
+// The rate popup is offered only when exactly 2 missions are finished. While it shows, the button
+// object is off so other taps wait until the popup is closed.
 if(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")==2)
 {
-	ButtonSoBj.gameObject.SetActive(false);
+	ButtonSoBj.gameObject.SetActive(AdsManager.Instance.IsRated);
 	   if(AdsManager.Instance.IsRated==false)
 	   {	
 		RateitObj.gameObject.SetActive(true);
 		RateTxt.text = AdsManager.Instance.rateMessage;
        }
-	// These scale tweens run even when the player has already rated, because only the popup's
-	// visibility is gated by IsRated.
+	// These scale tweens run even when the player has already rated, because only the popup and
+	// the button object follow IsRated.
 	iTween.ScaleTo(ratepopup.gameObject,iTween.Hash("x",1.747085f,"y",1.747085f,"time",1,"easeType",iTween.EaseType.spring	));
 	iTween.ScaleTo(ratebtb.gameObject,iTween.Hash("x",1.56761f,"y",1.56761f,"time",2,"easeType",iTween.EaseType.spring	));
 	// The three tweens use different sizes and times, so the buttons finish growing after the
 	// panel does.
-	iTween.ScaleTo(closebtn.gameObject,iTween.Hash("x",1.704324f,"y",1.704324f,"time",1,"dealy",2,"easeType",iTween.EaseType.spring	));
+	iTween.ScaleTo(closebtn.gameObject,iTween.Hash("x",1.704324f,"y",1.704324f,"time",1,"delay",2,"easeType",iTween.EaseType.spring	));
 	// Calls InstParticle at once and then every 2 seconds until RateitAction, ShareCloseAction or
 	// ShareBtnAction cancels it.
 	InvokeRepeating("InstParticle", 0, 2);
@@ -353,7 +353,7 @@ if(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")==2)
 if(PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")==4)
 {
 	Debug.Log("gjdljgl");
-	ButtonSoBj.gameObject.SetActive(false);
+	ButtonSoBj.gameObject.SetActive(AdsManager.Instance.IsShared);
     if(AdsManager.Instance.IsShared==false)
 	{
 	 ShareitObj.gameObject.SetActive (true);
@@ -803,13 +803,13 @@ void InstParticle()
 								SelectLevelText.enabled=false;
 							}
                             ClickedLevelNo = hit2dml.collider.gameObject.name;
-                            SelectedLevel = (int)char.GetNumericValue(ClickedLevelNo[5]) - 1;
+                            SelectedLevel = i - 1;
 							MakeMode1AnimalsVisibleFalse ();
 							HighlightedTexVisibleFalse ();
 							WhiteTextTrue ();
-							   Mode1AnimalsTokill [(int)char.GetNumericValue (ClickedLevelNo [5]) - 1].gameObject.SetActive (true);
-							   HighlightedTexMode [(int)char.GetNumericValue (ClickedLevelNo [5]) - 1].gameObject.SetActive (true);
-							   Whitetext [(int)char.GetNumericValue (ClickedLevelNo [5]) - 1].gameObject.SetActive (false);
+							   Mode1AnimalsTokill [i - 1].gameObject.SetActive (true);
+							   HighlightedTexMode [i - 1].gameObject.SetActive (true);
+							   Whitetext [i - 1].gameObject.SetActive (false);
 							iTween.PunchScale(hit2dml.collider.gameObject,iTween.Hash("x",0.1,"y",0.1,"time",0.5));
                             // A finished mission can still be chosen; it is only logged.
                             if (SelectedLevel < PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1"))
@@ -934,13 +934,14 @@ void InstParticle()
         HighlightedTexVisibleFalse();
         WhiteTextTrue();
         MakeAllModeLevelsFalse();
-        // Shows the mission list and the target animals for the next unfinished mission, indexed
-        // by the finished count.
+        // Shows the mission list and the target animals for the next unfinished mission, if one is
+        // left, indexed by the finished count.
         Mode1Lvls.gameObject.SetActive(true);
         Mode1LevelsLock.gameObject.SetActive(true);
         Mode1CompletedLevels.gameObject.SetActive(true);
         NEXTBtn.gameObject.SetActive(true);
-        Mode1AnimalsTokill[PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")].gameObject.SetActive(true);
+        if (PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1") < Mode1AnimalsTokill.Length)
+            Mode1AnimalsTokill[PlayerPrefs.GetInt("NoOfLevelsFinishedInMode1")].gameObject.SetActive(true);
     }
 	/// <summary>
 	/// This Method is used to size the gui texture based on its width and height.

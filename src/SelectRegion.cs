@@ -137,9 +137,8 @@ public class SelectRegion : MonoBehaviour {
 		
 		
 		
-		// The map shows region 4 after 9 FrozenZone levels, but the tap handler below asks for 10,
-		// so at exactly 9 the icon is visible yet does nothing.
-		if(PlayerPrefs.GetInt("NoOfLevelsFinishedInFrozenZone") < 9)
+		// The map shows region 4 after 10 FrozenZone levels, as the tap handler below asks.
+		if(PlayerPrefs.GetInt("NoOfLevelsFinishedInFrozenZone") < 10)
 		{
 			Mode4Img.gameObject.SetActive(false);
 		}

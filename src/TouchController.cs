@@ -155,23 +155,24 @@ public class TouchController : MonoBehaviour
 
 	private void Update()
 	{
-		// Right movement is blocked only while yaw is between initialRot+90 and initialRot+180
-		// (wrapped).
-		if (base.transform.localRotation.eulerAngles.y < Clamp(initialRot + 90f) || base.transform.localRotation.eulerAngles.y > Clamp(initialRot + 180f))
+		// Right movement is blocked only while yaw is between initialRot+90 and initialRot+180; yaw
+		// is measured from initialRot, wrapped into 0 to 360, so the bounds never wrap.
+		float yaw = Clamp(base.transform.localRotation.eulerAngles.y - initialRot + 360f);
+		if (yaw < 90f || yaw > 180f)
 		{
 			right = true;
 		}
-		if (base.transform.localRotation.eulerAngles.y > Clamp(initialRot + 90f) && base.transform.localRotation.eulerAngles.y < Clamp(initialRot + 180f))
+		if (yaw > 90f && yaw < 180f)
 		{
 			right = false;
 		}
 		// Left movement is blocked while yaw is between initialRot+180 and
 		// initialRot+LeftMostValue.
-		if (base.transform.localRotation.eulerAngles.y > Clamp(initialRot + LeftMostValue) || base.transform.localRotation.eulerAngles.y < Clamp(initialRot + 180f))
+		if (yaw > LeftMostValue || yaw < 180f)
 		{
 			left = true;
 		}
-		if (base.transform.localRotation.eulerAngles.y < Clamp(initialRot + LeftMostValue) && base.transform.localRotation.eulerAngles.y > Clamp(initialRot + 180f))
+		if (yaw < LeftMostValue && yaw > 180f)
 		{
 			left = false;
 		}

@@ -1,6 +1,7 @@
 // Stand-in for the iTween tweening library (not iTween's code): a small working replacement of the
 // calls the game's scripts make. Each tween is a component on its target that runs over game time
-// on the engine's frames; a time of 0 applies at once, and keys it does not know are ignored.
+// on the engine's frames after its delay; a time of 0 applies at once, and keys it does not know are
+// ignored.
 using System;
 using System.Collections;
 using System.Globalization;
@@ -93,12 +94,14 @@ public class iTween : MonoBehaviour
 		tween.from = from;
 		tween.to = to;
 		tween.time = time;
+		tween.elapsed = -Number (args, "delay", 0);
 		tween.ease = args["easetype"] is EaseType ? (EaseType)args["easetype"] : EaseType.linear;
 	}
 
 	void Update ()
 	{
 		elapsed += Time.deltaTime;
+		if (elapsed < 0) return;
 		float t = elapsed >= time - 1e-4f ? 1 : elapsed / time;
 		Apply (gameObject, kind, from, to, kind == Kind.Punch ? t : Ease (ease, t));
 		if (t >= 1) DestroyImmediate (this);

@@ -35,6 +35,9 @@ public class ScreenTests
 		Assert.Contains ("scene: CashStore", Play.Run ("SelectRegion", "click Cashbg"));
 		Assert.Equal ("MovedToCashStoreFrmMode1LevelSel", PlayerPrefs.GetString ("FromSelRegion"));
 		Assert.Contains ("scene: MenuNew", Play.Run ("SelectRegion", "key E"));
+
+		Play.Run ("SelectRegion", "pref NoOfLevelsFinishedInFrozenZone 9", "wait 0.1");
+		Assert.False (Play.Find ("Mode4Img").activeSelf);
 	}
 
 	[Fact]
@@ -56,6 +59,19 @@ public class ScreenTests
 		Assert.Contains ("scene: GunSelection", host.Run ("click NextBtn", "wait 1"));
 
 		host = Host.Open ("Mode1LevelSelection");
+		host.Run (Returning, "pref NoOfLevelsFinishedInMode1 2", "pref Gun1Buyed 1", Visited, "click Rateit", "wait 1", "click BackBtn", "wait 1", "click Mode1Img", "wait 1");
+		Assert.Contains ("scene: GunSelection", host.Run ("click NextBtn", "wait 1"));
+
+		host = Host.Open ("Mode1LevelSelection");
+		host.Run (Returning, "pref NoOfLevelsFinishedInMode1 3", "pref Gun1Buyed 1", Visited, "click Level10ImgRegion0");
+		Assert.Equal (9, Play.Find ("Mode1LevelSelection").GetComponent<Mode1LevelSelection> ().SelectedLevel);
+		Assert.True (Play.Find ("HighlightedTexMode9").activeSelf);
+		Assert.False (Play.Find ("HighlightedTexMode0").activeSelf);
+
+		Assert.DoesNotContain ("Exception", Play.Run ("Mode1LevelSelection", "pref NoOfLevelsFinishedInMode1 12", Visited, "wait 0.1"));
+		Assert.True (Play.Find ("Mode1LevelSelection").GetComponent<Mode1LevelSelection> ().NEXTBtn.activeSelf);
+
+		host = Host.Open ("Mode1LevelSelection");
 		output = host.Run (Returning, "pref NoOfLevelsFinishedInMode1 1", Visited, "show");
 		Assert.Contains ("NewWeaponReqHelpText: Oops! You need to upgrade your gun", output);
 		Assert.False (Play.Find ("Mode1LevelSelection").GetComponent<Mode1LevelSelection> ().NEXTBtn.activeSelf);
@@ -73,11 +89,11 @@ public class ScreenTests
 	public void CashStore ()
 	{
 		Host host = Host.Open ("CashStore");
-		string output = host.Run ("pref TotalScore 500", "pref TotalBadges 30", "pref FromSelRegion MovedToCashStoreFrmMode1LevelSel", "show", "click CashBuy1", "click EnergyBg");
+		string output = host.Run ("pref TotalScore 500", "pref TotalBadges 30", "pref FromSelRegion MovedToCashStoreFrmMode1LevelSel", "pref cash_pack_2 $1.99", "show", "click CashBuy1", "click EnergyBg");
 		Assert.Contains ("Totalcash: 500\n", output);
 		Assert.Contains ("TotalNoOfBadges: 30\n", output);
 		Assert.Contains ("presentEnergy: 10/10\n", output);
-		for (int i = 6; i < 12; i++) Assert.Contains ("BuyPrices" + i + ": BUY\n", output);
+		for (int i = 0; i < 6; i++) Assert.Contains ("BuyPrices" + i + (i == 1 ? ": $1.99\n" : ": BUY\n"), output);
 		Assert.Contains ("Purchaser: product 6 (cash_pack_1) asked; unpaid", output);
 		Assert.Equal (500, PlayerPrefs.GetInt ("TotalScore"));
 		Assert.True (Play.Find ("energyObj").activeSelf);
@@ -149,6 +165,11 @@ public class ScreenTests
 		Assert.Contains ("PlayGameServicesHandler: score 1140 given to the leaderboard", output);
 		Assert.DoesNotContain ("scene:", output);
 		Assert.Contains ("scene: Mode1LevelSelection", host.Run ("wait 1", "click ContinueBtnTex", "wait 1"));
+
+		output = Play.Run ("LevelComplete", "pref NoOfLevelsFinishedInMode1 1", "wait 2", "click ContinueBtnTex", "wait 1");
+		Assert.Contains ("scene: SelectRegion", output);
+		Assert.DoesNotContain ("scene: Mode1LevelSelection", output);
+		Assert.Equal (2, PlayerPrefs.GetInt ("IntroLevelIsDone"));
 
 		output = Play.Run ("LevelComplete", "pref NoOfLevelsFinishedInMode1 5", "wait 0.1");
 		Assert.Contains ("PlayGameServicesHandler: achievement " + AdsManager.Instance.achievementIDs[0] + " reported", output);
@@ -224,9 +245,10 @@ public class ScreenTests
 		Assert.Contains ("scene: SelectRegion", host.Run ("wait 2", "click ContinueBtnTex", "wait 1"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("NoOfAnimalsKilledInBonusLevel"));
 
-		Play.Run ("BonusLevelComplete", "pref NoOfTimesBonusLevelPlayed 7", "pref TotalScore 100", "pref NoOfLevelsFinishedInMode1 4", "click ResetPlayerprefs");
-		Assert.Equal (100, PlayerPrefs.GetInt ("TotalScore"));
-		Assert.Equal (0, PlayerPrefs.GetInt ("TotalBadges"));
+		output = Play.Run ("BonusLevelComplete", "pref NoOfTimesBonusLevelPlayed 7", "pref TotalScore 100", "pref NoOfLevelsFinishedInMode1 4", "click ResetPlayerprefs", "show");
+		Assert.Equal (2900, PlayerPrefs.GetInt ("TotalScore"));
+		Assert.Equal (2, PlayerPrefs.GetInt ("TotalBadges"));
+		Assert.Contains ("BadgesText1: 2800\n", output);
 		Assert.Equal (0, PlayerPrefs.GetInt ("NoOfLevelsFinishedInMode1"));
 	}
 

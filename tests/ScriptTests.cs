@@ -91,17 +91,35 @@ public class ScriptTests
 		Assert.Equal (3, touch.TouchSensitivityY);
 	}
 
+	[Theory]
+	[InlineData (100, -3000)]
+	[InlineData (200, 3000)]
+	public void TouchControllerStopsAtTheLimitWhereItsBoundWraps (double start, int dx)
+	{
+		Host host = Host.Open ("TouchController");
+		// The level's camera starts turned by start degrees, looking at the aim.
+		Transform aim = Play.Find ("mainAim").transform, camera = Camera.main.transform;
+		aim.position = new Vector3 ((float)(10 * Math.Sin (start * Math.PI / 180)), 0, (float)(10 * Math.Cos (start * Math.PI / 180)));
+		camera.LookAt (aim);
+		host.Run ("swipe " + dx + " 0", "swipe " + dx + " 0", "swipe " + dx + " 0");
+		float yaw = camera.rotation.eulerAngles.y;
+		host.Run ("swipe " + dx + " 0");
+		Assert.Equal (yaw, camera.rotation.eulerAngles.y);
+	}
+
 	[Fact]
 	public void ColorScriptZoomSlider ()
 	{
 		Host host = Host.Open ("ColorScript");
-		host.Run ("set maxLimit 50", "drag SliderThumb 0 200", "show");
+		host.Run ("set maxLimit 50", "drag SliderThumb 0 20");
 		ColorScript slider = Script<ColorScript> ();
-		Assert.InRange (slider.outputValue, 10, 50);
+		Transform thumb = Play.Find ("SliderThumb").transform;
+		// The thumb's foot follows the pointer: 37 of the 96 - 34 pixels it can rise.
+		Assert.Equal (50 * 37f / 62, slider.outputValue, 3);
 		Assert.Equal ("OutPut : " + (60 - Mathf.RoundToInt (slider.outputValue)), slider.output.text);
-		float low = slider.outputValue;
-		host.Run ("drag SliderThumb 0 50");
-		Assert.True (slider.outputValue > low);
+		Assert.Equal (1.25f, thumb.position.x);
+		host.Run ("drag SliderThumb 0 300");
+		Assert.Equal (50, slider.outputValue);
 
 		host = Host.Open ("ColorScript");
 		host.Run ("set maxLimit 50", "drag SliderBG 0 200");
@@ -292,7 +310,7 @@ public class ScriptTests
 	public void CamsizeSetsOnePixelAUnit ()
 	{
 		Play.Run ("Camsize", "wait 0.1");
-		Assert.Equal (640, Camera.main.orthographicSize);
+		Assert.Equal (400, Camera.main.orthographicSize);
 	}
 
 	[Fact]

@@ -108,8 +108,8 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public float xMin { get { return x; } }
-		public float xMax { get { return x + width; } }
+		public float yMin { get { return y; } }
+		public float yMax { get { return y + height; } }
 
 		public bool Contains (Vector2 point)
 		{
